@@ -1,0 +1,5 @@
+public abstract class BaseDownload : IDownload {
+
+	public abstract void Load();
+	public abstract void Extract();
+}

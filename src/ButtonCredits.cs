@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ButtonCredits : MonoBehaviour {
+
+	void OnClick()
+	{
+		loadCredits();
+	}
+
+	void loadCredits()
+	{
+		Application.LoadLevel("Credits");
+	}
+}

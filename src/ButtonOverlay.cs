@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ButtonOverlay : MonoBehaviour {
+
+	public Overlay overlay;
+
+	void OnClick(){
+		overlay.Play();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no fields or behaviour; adding it changes nothing.
+/// </summary>
+public class PlayVideoMobile : MonoBehaviour {
+	
+	
+}
