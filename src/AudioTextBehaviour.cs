@@ -16,6 +16,13 @@ public class AudioTextBehaviour : MonoBehaviour {
 	public const int SwipeLeft = 5;
 	public const int Init = 6;
 
+	public static class TypeAudioText {
+		public const int PLAY = AudioActivated;
+		public const int SHOW_DESCRIPTION = TextActivated;
+		public const int PAUSE = AudioDisabled;
+		public const int HIDE_DESCRIPTION = TextDisabled;
+	}
+
 	public GameObject textButton;
 	public GameObject audioButton;
 	private NavigationView nav;

@@ -9,6 +9,11 @@ public abstract class BaseContainerAnimation : MonoBehaviour, IContainerAnimatio
 	protected int numFrames;
 
 	public abstract bool IsPlaying();
+	// true se il container ha consumato il passo, false alla fine: la pagina scorre
+	public abstract bool PlayForward();
+	public abstract bool PlayReverse();
+	public abstract bool PlayVerticalForward();
+	public abstract bool PlayVerticalReverse();
 
 	protected bool playAutomatic;
 

@@ -5,7 +5,7 @@ public class CardScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		root = GameObject.Find("GameAssociazioneTessere");
+		root = GameObject.Find("GameAssociazioneTessere(Clone)");
 
 	}
 

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public interface IAnchorType {
+
+	void ResetAnchor(UIRect rect);
+	void UpdateAnchor(UIWidget widget);
+	void UpdateAnchor(GameObject parent, UIWidget widget);
+	void UpdateAnchor(GameObject parent, UIWidget obj1, UIWidget obj2);
+}

@@ -1,0 +1,10 @@
+public interface IContainerAnimation {
+
+	bool IsPlaying();
+	bool PlayForward();
+	bool PlayReverse();
+	bool PlayVerticalForward();
+	bool PlayVerticalReverse();
+	void ReadyForward();
+	void ReadyBack();
+}

@@ -1,0 +1,5 @@
+public interface IDownload {
+
+	void Load();
+	void Extract();
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Matrice di carte: righe (livelli) di carte.
+/// </summary>
+public class Matrix {
+	public string Title;
+	public List<LevelMatrix> Levels;
+}

@@ -1,0 +1,19 @@
+// Stand-in for NGUI's UICamera (last hit), UITooltip (shown text), UIButton and UIDragDropItem.
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+	// Where the last touch or click hit; the player sets it before sending OnClick.
+	public static RaycastHit lastHit;
+}
+
+public class UITooltip : MonoBehaviour
+{
+	// The text on show (null or empty: none).
+	public static string text;
+	public static void ShowText(string tooltipText) { text = tooltipText; }
+}
+
+public class UIButton : MonoBehaviour { }
+
+public class UIDragDropItem : MonoBehaviour { }

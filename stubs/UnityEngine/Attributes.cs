@@ -1,0 +1,26 @@
+// Stand-in for UnityEngine: the script attributes, for running the scripts without Unity.
+using System;
+
+namespace UnityEngine
+{
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+	public sealed class RequireComponent : Attribute
+	{
+		public Type m_Type0, m_Type1, m_Type2;
+		public RequireComponent(Type t) { m_Type0 = t; }
+		public RequireComponent(Type t0, Type t1) { m_Type0 = t0; m_Type1 = t1; }
+		public RequireComponent(Type t0, Type t1, Type t2) { m_Type0 = t0; m_Type1 = t1; m_Type2 = t2; }
+	}
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ExecuteInEditMode : Attribute { }
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
+
+	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+	public sealed class HideInInspector : Attribute { }
+
+	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+	public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
+}
