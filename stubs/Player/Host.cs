@@ -109,12 +109,15 @@ public class Host
 			if (arg == null) done = Engine.Invoke(comp, method);
 			else
 			{
+				// one ARG (may hold spaces), or one word for each parameter, e.g. GameRoot.StartGame(int, GameObject)
+				List<string> words = t.GetRange(i + 2, t.Count - i - 2);
 				MethodInfo m = null;
 				for (Type ty = comp.GetType(); ty != null && m == null; ty = ty.BaseType)
 					foreach (MethodInfo mi in ty.GetMethods(All | BindingFlags.DeclaredOnly))
-						if (mi.Name == method && mi.GetParameters().Length == 1) m = mi;
+						if (mi.Name == method && (mi.GetParameters().Length == 1 || mi.GetParameters().Length == words.Count)) m = mi;
 				if (m == null) throw new Miss("no method " + method + "(ARG) on " + comp.GetType().Name);
-				done = Engine.Invoke(comp, method, Value(arg, m.GetParameters()[0].ParameterType));
+				ParameterInfo[] ps = m.GetParameters();
+				done = Engine.Invoke(comp, method, ps.Length == 1 ? new[] { Value(arg, ps[0].ParameterType) } : Array.ConvertAll(ps, p => Value(words[p.Position], p.ParameterType)));
 			}
 			if (!done) Say("no method " + method + " on " + comp.GetType().Name);
 			break;
