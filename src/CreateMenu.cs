@@ -13,10 +13,6 @@ public class CreateMenu : MonoBehaviour {
 	private const string MENU = "menu.unity3d";
 
 	IEnumerator Start () {
-		// un bundle rimasto caricato (per esempio il menu stesso) impedirebbe di caricarlo di nuovo
-		if (ObjectManager.Get().assetBundle)
-			ObjectManager.Get().assetBundle.Unload(false);
-
 		UIWidget progress = GameObject.FindGameObjectWithTag("progress").GetComponent<UIWidget>();
 		yield return StartCoroutine(ObjectManager.Get().cDownload.LoadAssetBundle(
 			"file://" + Path.Combine(Application.streamingAssetsPath, MENU),

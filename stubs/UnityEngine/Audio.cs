@@ -26,7 +26,9 @@ namespace UnityEngine
 
 	public sealed class AudioSource : Behaviour
 	{
-		public AudioClip clip;
+		AudioClip mClip;
+		// As in Unity, another clip stops the source.
+		public AudioClip clip { get { return mClip; } set { if (value != mClip) Stop(); mClip = value; } }
 		public float volume = 1f;
 		public bool playOnAwake = true, loop;
 		bool playing, paused;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: prefabs read from layout JSON files (see CONTRACT.md), for running the scripts without Unity.
+// Stand-in for UnityEngine: prefabs read from layout JSON files (format in README.md), for running the scripts without Unity.
 using System;
 using System.Collections;
 using System.Collections.Generic;
