@@ -241,6 +241,8 @@ public class UILabelCustom : UILabel
     {
         // Unity calls only this Update by name, so the base Update runs only through this call.
         base.Update();
+        // On the first update, once the text is set, the glossary terms are wrapped in links.
+        if (!hasFirstUpdate && !replacementWordGlossario) { hasFirstUpdate = replacementWordGlossario = true; replacement(); }
     }
 
 

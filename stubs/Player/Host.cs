@@ -224,6 +224,17 @@ public class Host
 	// A value typed for a member or parameter: @PATH objects, res:PATH assets, numbers, booleans, enums, vectors "x,y[,z]", colours "r,g,b[,a]".
 	object Value(string v, Type t)
 	{
+		// a list or array: elements split at ';'
+		Type el = t.IsArray ? t.GetElementType() : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
+		if (el != null)
+		{
+			System.Collections.IList l = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(el));
+			foreach (string e in v.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) l.Add(Value(e.Trim(), el));
+			if (!t.IsArray) return l;
+			Array a = Array.CreateInstance(el, l.Count);
+			l.CopyTo(a, 0);
+			return a;
+		}
 		if (v.StartsWith("@"))
 		{
 			GameObject g = Find(v.Substring(1));
@@ -233,6 +244,17 @@ public class Host
 		if (v.StartsWith("res:")) return Resources.Load(v.Substring(4));
 		if (v == "null" && !t.IsValueType) return null;
 		if (t == typeof(string) || t == typeof(object)) return v;
+		// an object of a plain class: "member=value,member=value"
+		if (t.IsClass && v.Contains("="))
+		{
+			object o = Activator.CreateInstance(t, true);
+			foreach (string kv in v.Split(','))
+			{
+				FieldInfo f = t.GetField(kv.Substring(0, kv.IndexOf('=')).Trim(), All);
+				f.SetValue(o, Value(kv.Substring(kv.IndexOf('=') + 1).Trim(), f.FieldType));
+			}
+			return o;
+		}
 		if (t.IsEnum) return Enum.Parse(t, v, true);
 		if (t == typeof(Vector2) || t == typeof(Vector3) || t == typeof(Color))
 		{
