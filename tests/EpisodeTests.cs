@@ -167,7 +167,7 @@ public class EpisodeTests
 		AssetBundle bundle = ObjectManager.Get().assetBundle;
 		host.Run("click UI Root/" + Frame1 + "/Anfora");
 		host.Run("wait 0.5");
-		host.Run("call UI Root/NavigationView NavigationViewScena Pop");
+		host.Run("click UI Root/NavigationView/Back");
 		Assert.True(Obj("Story/Pages").activeSelf);
 		Assert.Equal("Il campo di scavo", Title);
 		host.Run("wait 0.5");

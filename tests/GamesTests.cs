@@ -91,7 +91,7 @@ public class GamesTests
 		host.Run("drop " + O + "Drag/2 " + O + "Hold/2");
 		Assert.StartsWith("Complimenti!", Text(O + "Victory/Message"));
 		Assert.Equal(new Color(17 / 255f, 144 / 255f, 17 / 255f), Get<UILabel>(O + "Victory/Message").color);
-		host.Run("call " + O + "Hold/0 ASTarget Description");
+		host.Run("click " + O + "Hold/0");
 		Assert.Equal(first, Text(O + "Victory/Message"));
 	}
 

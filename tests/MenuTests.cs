@@ -80,7 +80,7 @@ public class MenuTests
 		Assert.Equal(new Color(0, 0, 1), second.nameLabel.color);
 		Assert.Equal(new Color(212f / 255f, 0, 0), people.GetChild(0).GetComponent<CPerson>().nameLabel.color);
 
-		host.Run("call UI Root/NavigationView NavigationView Pop");
+		host.Run("click UI Root/NavigationView/Back");
 		host.Run("wait 0.5");
 		Assert.False(Obj("CreditsStory1").activeSelf);
 		Assert.True(Obj("preview1").activeSelf);

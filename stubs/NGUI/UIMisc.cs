@@ -1,4 +1,5 @@
 // Stand-in for NGUI's UICamera (last hit), UITooltip (shown text), UIButton and UIDragDropItem.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -14,6 +15,15 @@ public class UITooltip : MonoBehaviour
 	public static void ShowText(string tooltipText) { text = tooltipText; }
 }
 
-public class UIButton : MonoBehaviour { }
+public class UIButton : MonoBehaviour
+{
+	// What the editor wires to the button: run on a click while the button is enabled.
+	public List<EventDelegate> onClick = new List<EventDelegate>();
+
+	void OnClick()
+	{
+		if (enabled) EventDelegate.Execute(onClick);
+	}
+}
 
 public class UIDragDropItem : MonoBehaviour { }
