@@ -39,6 +39,20 @@ public abstract class AnchorType : IAnchorType {
 	public virtual void UpdateAnchor(UIWidget widget) {
 	}
 
+	/// <summary>
+	/// Ancora il widget ai targets (o a tutto il padre) tra le frazioni orizzontali left e right, dentro il margine.
+	/// margin segue l'ordine di Targets: x alto, y destra, z basso, w sinistra.
+	/// </summary>
+	protected void Anchor(GameObject parent, UIWidget widget, float left, float right) {
+		if (targets == null)
+			targets = new Targets(parent, parent, parent, parent);
+		widget.leftAnchor.Set(targets.left.transform, left, margin.w);
+		widget.rightAnchor.Set(targets.right.transform, right, margin.y);
+		widget.bottomAnchor.Set(targets.bottom.transform, 0f, margin.z);
+		widget.topAnchor.Set(targets.top.transform, 1f, margin.x);
+		ResetAnchor(widget);
+	}
+
 	public virtual void UpdateAnchor(GameObject parent, UIWidget widget) {
 	}
 
