@@ -2,21 +2,19 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType { linear, easeSpring }
+public enum LeanTweenType { easeSpring }
 
 public class LTDescr
 {
 	public int id;
 	internal Vector3 from, to;
 	internal float time, passed;
-	internal LeanTweenType ease;
 
-	public LTDescr setEase(LeanTweenType ease) { this.ease = ease; return this; }
+	public LTDescr setEase(LeanTweenType ease) { return this; }
 
-	// Position along the way at t in 0..1; easeSpring overshoots and settles on 1.
+	// Position along the way at t in 0..1 (easeSpring): overshoots and settles on 1.
 	internal float Eval(float t)
 	{
-		if (ease != LeanTweenType.easeSpring) return t;
 		return 1f - Mathf.Cos(t * Mathf.PI * 2.5f) * (1f - t) * (1f - t);
 	}
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class InvBaseItem
 {
-	public enum Slot { None, Weapon, Shield, Body, Head, Hands, Feet, Trinket }
+	public enum Slot { None, Weapon, Shield, Head }
 
 	public int id;
 	public string name;
@@ -16,12 +16,11 @@ public class InvGameItem
 {
 	public enum Quality { Poor, Worn, Plain, Sturdy, Fine, Good, Superior, Rare, Exquisite, Epic, Mythic, Legendary }
 
-	public int id;
 	public InvBaseItem baseItem;
 	public Quality quality = Quality.Plain;
 	public int itemLevel = 1;
 
-	public InvGameItem(int id, InvBaseItem baseItem) { this.id = id; this.baseItem = baseItem; }
+	public InvGameItem(int id, InvBaseItem baseItem) { this.baseItem = baseItem; }
 }
 
 // An enabled database is in `list`.
@@ -46,7 +45,7 @@ public class InvDatabase : MonoBehaviour
 // One item per slot.
 public class InvEquipment : MonoBehaviour
 {
-	InvGameItem[] mItems = new InvGameItem[8];
+	InvGameItem[] mItems = new InvGameItem[4];
 
 	// Puts the item into its base item's slot; returns the item that was there.
 	public InvGameItem Equip(InvGameItem item) { return item != null && item.baseItem != null ? Replace(item.baseItem.slot, item) : item; }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UILabel : UIWidget
 {
-	public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
+	public enum Overflow { ShrinkContent, ResizeHeight }
 
 	public string text;
 	public FontStyle fontStyle;
@@ -51,5 +51,5 @@ public class UILabel : UIWidget
 
 public static class NGUIText
 {
-	public enum Alignment { Automatic, Left, Center, Right, Justified }
+	public enum Alignment { Automatic, Left, Center, Right }
 }

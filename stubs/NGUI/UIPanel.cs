@@ -5,9 +5,9 @@ public class UIPanel : UIRect
 {
 	float mWidth, mHeight;
 
-	// The panel's area: the UI root's area until anchors (or the player) set it.
-	public float width { get { return mWidth > 0 ? mWidth : UIRoot.size.x; } set { mWidth = value; } }
-	public float height { get { return mHeight > 0 ? mHeight : UIRoot.size.y; } set { mHeight = value; } }
+	// The panel's area: the UI root's area until anchors set it.
+	public float width { get { return mWidth > 0 ? mWidth : UIRoot.size.x; } }
+	public float height { get { return mHeight > 0 ? mHeight : UIRoot.size.y; } }
 
 	public override Vector2 size
 	{

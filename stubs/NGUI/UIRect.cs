@@ -5,7 +5,7 @@ using UnityEngine;
 // width x height; a target without a UIRect counts as the UI root's area (UIRoot.size) centred on it.
 public abstract class UIRect : MonoBehaviour
 {
-	public enum AnchorUpdate { OnEnable, OnUpdate, OnStart }
+	public enum AnchorUpdate { OnEnable, OnUpdate }
 
 	// One side: the target's side at `relative` (0 = left/bottom edge, 1 = right/top edge) plus `absolute` units.
 	public class AnchorPoint
@@ -14,7 +14,6 @@ public abstract class UIRect : MonoBehaviour
 		public float relative;
 		public int absolute;
 
-		public AnchorPoint() { }
 		public AnchorPoint(float relative) { this.relative = relative; }
 		public void Set(float relative, float absolute) { this.relative = relative; this.absolute = Mathf.RoundToInt(absolute); }
 		public void Set(Transform target, float relative, float absolute) { this.target = target; Set(relative, absolute); }
@@ -31,8 +30,6 @@ public abstract class UIRect : MonoBehaviour
 	public virtual float alpha { get { return mAlpha; } set { mAlpha = value; } }
 	// Width and height of the rect (widgets: their dimensions; panels: their area).
 	public abstract Vector2 size { get; set; }
-
-	public bool isAnchored { get { return leftAnchor.target || rightAnchor.target || bottomAnchor.target || topAnchor.target; } }
 
 	public void SetAnchor(Transform t)
 	{
@@ -53,7 +50,7 @@ public abstract class UIRect : MonoBehaviour
 	// Moves and resizes the rect so that each anchored side sits where its anchor says; an unanchored side keeps the size.
 	public void UpdateAnchors()
 	{
-		if (!isAnchored) return;
+		if (!(leftAnchor.target || rightAnchor.target || bottomAnchor.target || topAnchor.target)) return;
 		Vector3 p = transform.position;
 		Vector2 s = size;
 		float l = p.x - s.x / 2, r = p.x + s.x / 2, b = p.y - s.y / 2, t = p.y + s.y / 2;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UIWidget : UIRect
 {
-	public enum AspectRatioSource { Free, BasedOnWidth, BasedOnHeight }
+	public enum AspectRatioSource { Free, BasedOnWidth }
 
 	public Color color = Color.white;
 	public int depth;
@@ -13,10 +13,10 @@ public class UIWidget : UIRect
 
 	public override float alpha { get { return color.a; } set { color.a = value; } }
 
-	// With a kept aspect ratio the other side follows: height = width / aspectRatio, or width = height * aspectRatio.
+	// With the aspect ratio kept (BasedOnWidth), height = width / aspectRatio.
 	public int width
 	{
-		get { return keepAspectRatio == AspectRatioSource.BasedOnHeight ? Mathf.RoundToInt(mHeight * aspectRatio) : mWidth; }
+		get { return mWidth; }
 		set { mWidth = value; }
 	}
 	public int height

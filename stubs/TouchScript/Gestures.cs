@@ -7,17 +7,14 @@ namespace TouchScript.Gestures
 {
 	public class Gesture : MonoBehaviour
 	{
-		public enum GestureState { Possible, Began, Changed, Ended, Cancelled, Failed, Recognized }
+		public enum GestureState { Began, Changed, Ended, Recognized }
 
 		public event EventHandler<GestureStateChangeEventArgs> StateChanged;
-		public GestureState State { get; private set; }
 
-		// Moves the gesture to a state and tells the subscribers (sender = this gesture).
+		// Tells the subscribers that the gesture has moved to a state (sender = this gesture).
 		public void SetState(GestureState state)
 		{
-			GestureState prev = State;
-			State = state;
-			if (StateChanged != null) StateChanged(this, new GestureStateChangeEventArgs(state, prev));
+			if (StateChanged != null) StateChanged(this, new GestureStateChangeEventArgs(state));
 		}
 	}
 
@@ -46,13 +43,8 @@ namespace TouchScript.Events
 	public class GestureStateChangeEventArgs : EventArgs
 	{
 		public Gestures.Gesture.GestureState State { get; private set; }
-		public Gestures.Gesture.GestureState PreviousState { get; private set; }
 
-		public GestureStateChangeEventArgs(Gestures.Gesture.GestureState state, Gestures.Gesture.GestureState previousState)
-		{
-			State = state;
-			PreviousState = previousState;
-		}
+		public GestureStateChangeEventArgs(Gestures.Gesture.GestureState state) { State = state; }
 	}
 }
 

@@ -6,10 +6,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent(Type t) { m_Type0 = t; }
-		public RequireComponent(Type t0, Type t1) { m_Type0 = t0; m_Type1 = t1; }
-		public RequireComponent(Type t0, Type t1, Type t2) { m_Type0 = t0; m_Type1 = t1; m_Type2 = t2; }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]

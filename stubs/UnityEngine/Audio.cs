@@ -30,7 +30,7 @@ namespace UnityEngine
 		// As in Unity, another clip stops the source.
 		public AudioClip clip { get { return mClip; } set { if (value != mClip) Stop(); mClip = value; } }
 		public float volume = 1f;
-		public bool playOnAwake = true, loop;
+		public bool playOnAwake = true;
 		bool playing, paused;
 		float pos, delay;
 
@@ -56,7 +56,7 @@ namespace UnityEngine
 			if (delay > 0) { delay -= dt; if (delay > 1e-5f) return; dt = -delay; delay = 0; }
 			pos += dt;
 			if (pos < clip.length) return;
-			if (loop && clip.length > 0) pos %= clip.length; else Stop();
+			Stop();
 		}
 	}
 }

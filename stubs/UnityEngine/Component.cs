@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine: Component and Behaviour, for running the scripts without Unity.
-using System;
-
 namespace UnityEngine
 {
 	public class Component : Object
@@ -10,7 +8,6 @@ namespace UnityEngine
 		public Transform transform { get { return go.transform; } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(false); }
 
@@ -19,7 +16,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return go.GetComponent<AudioSource>(); } }
 		public Camera camera { get { return go.GetComponent<Camera>(); } }
 		public Rigidbody rigidbody { get { return go.GetComponent<Rigidbody>(); } }
-		public Renderer renderer { get { return go.GetComponent<Renderer>(); } }
 	}
 
 	public class Behaviour : Component

@@ -12,9 +12,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, !Engine.building) { }
-		public GameObject(string name, params Type[] components) : this(name) { foreach (Type t in components) AddComponent(t); }
 		internal GameObject(string name, bool scene)
 		{
 			this.name = name;
@@ -45,7 +43,6 @@ namespace UnityEngine
 			foreach (Transform ch in tr.children) { t = ch.go.GetComponentInChildren<T>(); if (t != null) return t; }
 			return default(T);
 		}
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			var list = new List<T>();
@@ -64,8 +61,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type need in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-					if (need != null && GetComponent(need) == null) AddComponent(need);
+				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.go = this; comps.Add(c);
 			if (inScene && activeInHierarchy) Engine.Wake(c);

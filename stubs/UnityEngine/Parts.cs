@@ -5,7 +5,6 @@ namespace UnityEngine
 	{
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public float orthographicSize = 1f;
-		public bool orthographic = true;
 		public static Camera main
 		{
 			get { GameObject go = GameObject.FindGameObjectWithTag("MainCamera"); return go == null ? null : go.GetComponent<Camera>(); }
@@ -50,5 +49,5 @@ namespace UnityEngine
 
 	public class Font : Object { }
 
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum FontStyle { Normal }
 }

@@ -9,8 +9,7 @@ namespace UnityEngine
 	{
 		public static Object Load(string path) { return Assets.Load(Engine.ResourcesPath, path, null); }
 		public static Object Load(string path, Type type) { return Assets.Load(Engine.ResourcesPath, path, type); }
-		public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-		public static Object[] LoadAll(string path, Type type)
+		public static Object[] LoadAll(string path)
 		{
 			var list = new List<Object>();
 			string dir = Assets.Dir(Engine.ResourcesPath, path.Split('/'));
@@ -18,7 +17,7 @@ namespace UnityEngine
 				foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
 				{
 					Object o = Assets.LoadFile(f);
-					if (o != null && type.IsInstanceOfType(o)) list.Add(o);
+					if (o != null) list.Add(o);
 				}
 			return list.ToArray();
 		}
@@ -28,14 +27,13 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		internal string content;
-		public string text { get { return content; } }
 		public override string ToString() { return content; }
 	}
 
 	public class Texture : Object
 	{
-		public virtual int width { get { return 0; } set { } }
-		public virtual int height { get { return 0; } set { } }
+		public virtual int width { get { return 0; } }
+		public virtual int height { get { return 0; } }
 	}
 
 	public class Texture2D : Texture
@@ -76,11 +74,9 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture == null ? "" : texture.name };
+			return new Sprite { texture = texture, name = texture == null ? "" : texture.name };
 		}
 	}
 

@@ -21,11 +21,9 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.LogWriter.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Engine.LogWriter.WriteLine("Warning: " + message); }
 		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Engine.LogWriter.WriteLine("Error: " + message); }
-		public static void LogError(object message, Object context) { LogError(message); }
 	}
 
 	public static class Application

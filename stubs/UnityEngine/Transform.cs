@@ -36,24 +36,23 @@ namespace UnityEngine
 		}
 		public void LookAt(Vector3 target) { rotation = Quaternion.LookRotation(target - position); }
 
-		public Transform parent { get { return up; } set { SetParent(value, true); } }
-		public void SetParent(Transform p, bool worldPositionStays)
+		public Transform parent
 		{
-			if (p == up) return;
-			Vector3 wp = position, sc = lossyScale; Quaternion wr = rotation;
-			bool was = go.activeInHierarchy;
-			if (up != null) up.children.Remove(this);
-			up = p;
-			if (p != null) p.children.Add(this);
-			if (worldPositionStays)
+			get { return up; }
+			set
 			{
+				if (value == up) return;
+				Vector3 wp = position, sc = lossyScale; Quaternion wr = rotation;
+				bool was = go.activeInHierarchy;
+				if (up != null) up.children.Remove(this);
+				up = value;
+				if (value != null) value.children.Add(this);
 				position = wp; rotation = wr;
-				Vector3 ps = p == null ? Vector3.one : p.lossyScale;
+				Vector3 ps = value == null ? Vector3.one : value.lossyScale;
 				ls = new Vector3(ps.x == 0 ? sc.x : sc.x / ps.x, ps.y == 0 ? sc.y : sc.y / ps.y, ps.z == 0 ? sc.z : sc.z / ps.z);
+				if (go.inScene && was != go.activeInHierarchy) Engine.Activate(go, !was);
 			}
-			if (go.inScene && was != go.activeInHierarchy) Engine.Activate(go, !was);
 		}
-		public Transform root { get { return up == null ? this : up.root; } }
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }

@@ -9,14 +9,12 @@ namespace UnityEngine
 		string path;
 		AssetBundle bundle;
 		MovieTexture mov;
-		public string url { get; private set; }
 		public string error { get; private set; }
 		public bool isDone { get { return true; } }
 		public float progress { get { return 1f; } }
 
 		public WWW(string url)
 		{
-			this.url = url;
 			path = url.StartsWith("file://") ? Uri.UnescapeDataString(url.Substring(7)) : null;
 			if (path == null) error = "Unsupported URL (only file:// is served): " + url;
 			else if (!File.Exists(path) && !Directory.Exists(path)) error = "Couldn't open file " + path;
