@@ -29,12 +29,7 @@ public class EpisodeTests
 		host.Run("wait 1.6");
 	}
 
-	// An object under "UI Root", shown or not.
-	static GameObject Obj(string path)
-	{
-		Transform t = GameObject.Find("UI Root").transform.Find(path);
-		return t == null ? null : t.gameObject;
-	}
+	static GameObject Obj(string path) { return Ui.Obj(path); }
 
 	static NavigationViewScena Nav { get { return Obj("NavigationView").GetComponent<NavigationViewScena>(); } }
 	static string Title { get { return Nav.title.text; } }

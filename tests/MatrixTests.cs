@@ -22,11 +22,7 @@ public class MatrixTests
 		host.Run("wait 1.6");
 	}
 
-	static GameObject Obj(string path)
-	{
-		Transform t = GameObject.Find("UI Root").transform.Find("Points/Pianta" + (path == "" ? "" : "/" + path));
-		return t == null ? null : t.gameObject;
-	}
+	static GameObject Obj(string path) { return Ui.Obj("Points/Pianta" + (path == "" ? "" : "/" + path)); }
 
 	static NavigationViewScena Nav { get { return GameObject.Find("UI Root").transform.Find("NavigationView").GetComponent<NavigationViewScena>(); } }
 	static AudioSource Voice { get { return Nav.GetComponent<AudioSource>(); } }

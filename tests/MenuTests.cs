@@ -13,12 +13,7 @@ public class MenuTests
 		host.Run("wait 0.5"); // the menu bundle is read and the push throttle (0.2 s) has passed
 	}
 
-	// An object under "UI Root", shown or not.
-	static GameObject Obj(string path)
-	{
-		Transform t = GameObject.Find("UI Root").transform.Find(path);
-		return t == null ? null : t.gameObject;
-	}
+	static GameObject Obj(string path) { return Ui.Obj(path); }
 
 	static float X(string cover) { return Obj("Coverflow/Views/" + cover).transform.localPosition.x; }
 

@@ -22,7 +22,7 @@ public class NavigationTests
 		Assert.Equal("Episode", Engine.LoadedScene);
 	}
 
-	static GameObject Obj(string path) { Transform t = GameObject.Find("UI Root").transform.Find(path); return t == null ? null : t.gameObject; }
+	static GameObject Obj(string path) { return Ui.Obj(path); }
 	static NavigationView Nav { get { return Obj("NavigationView").GetComponent<NavigationView>(); } }
 	static AudioSource Voice { get { return Nav.GetComponent<AudioSource>(); } }
 	static string State { get { return Nav.GetComponent<NavMachine>().currentState.GetType().Name; } }
