@@ -358,13 +358,16 @@ public class ControllerSwipeMatrice : MonoBehaviour {
     public void posVertical(int index)
     {
         int times;
-        // Moves one row at a time so markers and row positions update as they do for a swipe. An
-        // index out of range, or equal to the current one, does nothing.
+        // Moves one row at a time so markers and row positions update as they do for a swipe; the
+        // spring of each step is finished before the next one. An index out of range, or equal to
+        // the current one, does nothing.
         if(index > indexVertical && index < list.Count)
         {
             times = index - indexVertical;
             for (int i = 0; i < times; i++)
             {
+                spring = scrollVertical.GetComponent<SpringScrollView>();
+                if (spring != null) spring.Finish();
                 nextVertical();
             }
         }else if (index < indexVertical && index >= 0)
@@ -372,6 +375,8 @@ public class ControllerSwipeMatrice : MonoBehaviour {
             times = indexVertical - index;
             for (int i = 0; i < times; i++)
             {
+                spring = scrollVertical.GetComponent<SpringScrollView>();
+                if (spring != null) spring.Finish();
                 prevVertical();
             }
         }

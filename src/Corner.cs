@@ -55,12 +55,13 @@ public class Corner : BaseContainerAnimation {
 		return true;
 	}
 
+	// nessuna frame verticale: uno scorrimento verticale lascia il container com'è
 	public override bool PlayVerticalForward() {
-		return PlayForward();
+		return false;
 	}
 
 	public override bool PlayVerticalReverse() {
-		return PlayReverse();
+		return false;
 	}
 
 	// a fine uscita la frame si spegne, con i suoi punti

@@ -42,12 +42,13 @@ public class Fade : BaseContainerAnimation {
 		return true;
 	}
 
+	// nessuna frame verticale: uno scorrimento verticale lascia il container com'è
 	public override bool PlayVerticalForward() {
-		return PlayForward();
+		return false;
 	}
 
 	public override bool PlayVerticalReverse() {
-		return PlayReverse();
+		return false;
 	}
 
 	/// <summary>

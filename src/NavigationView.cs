@@ -329,6 +329,8 @@ public class NavigationView : MonoBehaviour
         else
         {
             stopAudio();
+            // senza clip il passo resta muto: il clip precedente non va riprodotto
+            audioSource.clip = null;
             disableSoundButton();
         }
     }

@@ -37,6 +37,16 @@ public class SpringScrollView : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// Se in movimento, arriva subito al target (e chiama onFinished).
+	/// </summary>
+	public void Finish () {
+		if (enabled) {
+			elapsed = seconds;
+			Update();
+		}
+	}
+
 	public static SpringScrollView Begin (GameObject go, Vector3 pos, float sec, UIGrid.Arrangement arrangement, OnFinished onFinished) {
 		SpringScrollView spring = go.GetComponent<SpringScrollView>();
 		if (spring == null)

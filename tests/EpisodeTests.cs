@@ -80,6 +80,7 @@ public class EpisodeTests
 		Assert.False(Nav.overlay.Active);
 		Assert.Equal("Il muro", Title);
 		Assert.False(OverlayButton);
+		Assert.False(Voice.isPlaying); // no Sound: the step is silent, voce2 is not replayed
 
 		host.Run("wait 2"); // sleep 2: SwipeTime moves on; the Corner is at its end, so the page moves to the Fade
 		Assert.Null(Title);
@@ -87,11 +88,9 @@ public class EpisodeTests
 		Assert.False(Nav.soundButton.activeSelf);
 		Assert.Equal(-1280, X("Story/Pages/01"));
 
-		Flick(0, -300); // vertical: the Fade's next frame, the step stays
-		Assert.True(Obj("Story/Pages/01/02/02").activeSelf);
-		Assert.False(Obj("Story/Pages/01/02/01").activeSelf);
-		Flick(0, 300);
+		Flick(0, -300); // vertical: the Fade has no vertical frames, frame and step stay
 		Assert.False(Obj("Story/Pages/01/02/02").activeSelf);
+		Assert.True(Obj("Story/Pages/01/02/01").activeSelf);
 		Assert.Null(Title);
 
 		Flick(-300, 0);
@@ -223,7 +222,7 @@ public class EpisodeTests
 	{
 		Open();
 		GameObject second = Obj("Story/Pages/01/01/02");
-		// per round: next, prev, next_vertical, prev_vertical (the Corner's second frame comes and goes)
+		// per round: next, prev, next_vertical, prev_vertical (the Corner has no vertical frames: title and frame stay)
 		int[][] rounds = { new[] { -300, 100, 300, -100, 100, -300, -100, 300 }, new[] { -300, -100, 300, 100, -100, -300, 100, 300 } };
 		foreach (int[] v in rounds)
 		{
@@ -233,7 +232,8 @@ public class EpisodeTests
 			Assert.Equal("Il campo di scavo", Title);
 			Assert.False(second.activeSelf);
 			Flick(v[4], v[5]);
-			Assert.True(second.activeSelf);
+			Assert.False(second.activeSelf);
+			Assert.Equal("Il campo di scavo", Title);
 			Flick(v[6], v[7]);
 			Assert.False(second.activeSelf);
 			Assert.Equal("Il campo di scavo", Title);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The card matrix (issue 7): ep1's point "Pianta" (rows of 3 and 4 cards), opened from the story's icon point.
+// The card matrix (issue 7): ep1's point "Pianta" (rows of 3, 4 and 1 cards), opened from the story's icon point.
 [Collection("Engine")]
 public class MatrixTests
 {
@@ -99,12 +99,17 @@ public class MatrixTests
 		Assert.Equal(Color.red, Marker(1));
 		Assert.Equal("1 / 4", Number);
 		Assert.Equal(0.25f, Bar.barSize);
+		Flick(-300, 0); // the flip card, whose indexRowDown 1 fits the next row of one card
+		Flick(0, 300);
+		Assert.Equal(1440, Mathf.RoundToInt(Obj("Rows").transform.localPosition.y));
+		Assert.Equal("1 / 1", Number);
 		host.Run("flick " + M + " 0 300");
 		Assert.True(Hint("Down"));
 
 		host.Run("wait 1.6");
-		Flick(-300, 0); // the flip card: indexRowUp 3 (its layout)
-		Assert.Equal(3, Obj("Rows/02/02").GetComponent<Card>().indexRowUp);
+		Flick(0, -300);
+		Flick(-300, 0); // the flip card, set to open the row above on its card 3
+		Obj("Rows/02/02").GetComponent<Card>().indexRowUp = 3;
 		Flick(0, -300);
 		Assert.Equal(0, Mathf.RoundToInt(Obj("Rows").transform.localPosition.y));
 		Assert.Equal(2, Card("01"));
@@ -115,10 +120,17 @@ public class MatrixTests
 		Assert.True(Hint("Up"));
 
 		host.Run("wait 1.6");
+		host.Run("click " + M + "/Markers/Slider/2"); // two rows down in one click
+		host.Run("wait 1.6");
+		Assert.Equal(1440, Mathf.RoundToInt(Obj("Rows").transform.localPosition.y));
+		Assert.Equal(Color.grey, Marker(1));
+		Assert.Equal(Color.red, Marker(2));
+		Assert.Equal("1 / 1", Number);
+		Assert.True(Obj("Rows/03").activeSelf && !Obj("Rows/02").activeSelf && !Obj("Rows/01").activeSelf);
 		host.Run("click " + M + "/Markers/Slider/1");
 		host.Run("wait 1.6");
 		Assert.Equal(Color.red, Marker(1));
-		Assert.Equal(0, Card("02")); // the video card's indexRowDown is 1
+		Assert.Equal(0, Card("02")); // the card of row 3 has indexRowUp 1
 		Assert.Equal("1 / 4", Number);
 	}
 
@@ -288,7 +300,7 @@ public class MatrixTests
 	public void PosVerticalOutOfRangeOrCurrentDoesNothing()
 	{
 		Open();
-		foreach (string row in new[] { "2", "-1", "0" })
+		foreach (string row in new[] { "3", "-1", "0" })
 		{
 			host.Run("call " + M + " ControllerSwipeMatrice posVertical " + row);
 			host.Run("wait 1.6");

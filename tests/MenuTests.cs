@@ -83,6 +83,8 @@ public class MenuTests
 		host.Run("wait 0.5");
 		Assert.True(Obj("Coverflow").activeSelf);
 		Assert.False(Nav.backButton.activeSelf);
+		Assert.True(Obj("NavigationView/Credits").activeSelf); // the cover flow shows them again
+		Assert.True(Obj("NavigationView/Guide").activeSelf);
 
 		// an episode without credits has no credits-story button
 		host.Run("click UI Root/Coverflow/Views/02");
@@ -136,6 +138,8 @@ public class MenuTests
 		Assert.Equal("Credits", Engine.LoadedScene);
 		Assert.False(Obj("NavigationView/Credits").activeSelf);
 		Assert.True(Obj("NavigationView/Back").activeSelf);
+		host.Run("click UI Root/NavigationView/Back");
+		Assert.Equal("sceneLoader", Engine.LoadedScene);
 
 		host.Run("load Error");
 		host.Run("click UI Root/Reload");

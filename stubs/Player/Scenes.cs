@@ -33,7 +33,10 @@ static partial class Scenes
 	static void Credits()
 	{
 		GameObject root = Root("NavigationBar");
-		root.GetComponentInChildren<NavigationView>().credits = true;
+		NavigationView nav = root.GetComponentInChildren<NavigationView>();
+		nav.credits = true;
+		// the editor wires this scene's Back to LoadScena: no view is pushed here
+		nav.backButton.GetComponent<UIButton>().onClick[0].methodName = "LoadScena";
 		Obj("CreditsPage", root).AddComponent<CreditsButton>();
 	}
 
