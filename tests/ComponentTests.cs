@@ -57,7 +57,7 @@ public class ComponentTests
 	[Fact]
 	public void GlossaryTermsBecomeLinksAndAClickShowsTheirDefinition()
 	{
-		Run("new Glossario", "add Glossario UILabel", "set Glossario UILabel text La necropoli e i crateri", "add Glossario UILabelCustom");
+		Run("new Glossario", "add Glossario UILabel", "set Glossario UILabel text La necropoli e i crateri", "add Glossario UILabelCustom", "wait 0.02");
 		UILabel label = Obj("Glossario").GetComponent<UILabel>();
 		Assert.IsType<UILabelCustom>(label); // in the plain label's place
 		string cratere = "Grande vaso usato per mescolare il vino all'acqua e da cui si attingeva con un mestolo.";
@@ -75,7 +75,7 @@ public class ComponentTests
 		Run("click Nota 40 -5");
 		Assert.Equal("Necropoli", UITooltip.text);
 
-		Run("new Tip", "new Tip/Testo", "add Tip CustomTooltip", "set Tip Transform localPosition 5,5,3");
+		Run("new Tip", "new Tip/Testo", "add Tip CustomTooltip", "set Tip Transform localPosition 5,5,3", "wait 0.02");
 		Assert.Equal(8, Obj("Tip").layer);
 		Assert.Equal(8, Obj("Tip/Testo").layer);
 		Assert.Equal(new Vector3(5, 5, 0), Obj("Tip").transform.localPosition);
@@ -206,8 +206,8 @@ public class ComponentTests
 	public void SmoothLookAtTurnsTowardItsTargetDampedAndUpright()
 	{
 		Run("new Bersaglio", "set Bersaglio Transform position 100,50,100", "new Occhio", "add Occhio Rigidbody", "add Occhio SmoothLookAt");
+		Run("set Occhio SmoothLookAt Target @Bersaglio", "wait 0.02");
 		Assert.True(Obj("Occhio").GetComponent<Rigidbody>().freezeRotation);
-		Run("set Occhio SmoothLookAt Target @Bersaglio");
 		Vector3 e = Obj("Occhio").transform.eulerAngles;
 		Assert.InRange(e.y, 1f, 10f); // 0.02 s x 6 of the way
 		Run("wait 3");
@@ -221,7 +221,7 @@ public class ComponentTests
 	{
 		// the main camera at 0,0 with orthographic size 1 spans 16/9 x 2 on a 1280 x 720 screen
 		Run("new TL", "set TL Transform position -0.8888889,0.5,0", "new BR", "set BR Transform position 0.4444444,-1,0",
-			"new Vista", "add Vista UIViewport", "set Vista UIViewport fullSize 2", "set Vista UIViewport topLeft @TL", "set Vista UIViewport bottomRight @BR");
+			"new Vista", "add Vista UIViewport", "set Vista UIViewport fullSize 2", "set Vista UIViewport topLeft @TL", "set Vista UIViewport bottomRight @BR", "wait 0.02");
 		Camera cam = Obj("Vista").GetComponent<Camera>();
 		Assert.Equal(0.25f, cam.rect.x, 3);
 		Assert.Equal(0f, cam.rect.y, 3);

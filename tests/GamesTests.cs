@@ -246,8 +246,10 @@ public class GamesTests
 		host.Run("call " + P.TrimEnd('/') + " PuzzleRootScript2D PieceMoveFirstTime");
 		Assert.NotNull(Go(Q + "FinalMessage"));
 		host.Run("set " + P + "5 Transform localPosition 2.9,0,0");
+		host.Run("wait 0.02");
 		Assert.NotNull(Go(Q + "FinalMessage"));
 		host.Run("set " + P + "5 Transform localPosition 0,-3,0");
+		host.Run("wait 0.02");
 		Assert.Null(Go(Q + "FinalMessage"));
 	}
 }

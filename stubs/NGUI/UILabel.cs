@@ -6,7 +6,7 @@ public class UILabel : UIWidget
 {
 	public enum Overflow { ShrinkContent, ResizeHeight }
 
-	public string text;
+	public string text = "";
 	public FontStyle fontStyle;
 	public UnityEngine.Object font;
 	public Font trueTypeFont;

@@ -48,7 +48,8 @@ public class Host
 		else
 		{
 			Safe(() => Do(cmd, t));
-			Safe(Frame);
+			// the scene designer's part runs no frame: its values are in place before Start
+			if (cmd != "new" && cmd != "add" && cmd != "set") Safe(Frame);
 		}
 		return output.ToString();
 	}

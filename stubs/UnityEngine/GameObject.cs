@@ -63,6 +63,10 @@ namespace UnityEngine
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
 			Component c = (Component)Activator.CreateInstance(type, true);
+			// as Unity's serializer, public List and array members start empty, not null
+			foreach (System.Reflection.FieldInfo f in type.GetFields())
+				if (f.GetValue(c) == null && (f.FieldType.IsArray || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)))
+					f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
 			c.go = this; comps.Add(c);
 			if (inScene && activeInHierarchy) Engine.Wake(c);
 			return c;
