@@ -27,6 +27,8 @@ public class GameRoot : MonoBehaviour {
 	private void OnEnable(){
 		
 		associazioneOggetti = GameObject.Find("GameAssociazioneOggetti");
+		associazioneTessere = GameObject.Find("GameAssociazioneTessere");
+		quindici = GameObject.Find("GameQuindici");
 		
 		header = GameObject.Find("Header");
 	}

@@ -348,25 +348,11 @@ public class PuzzleRootScript2D : MonoBehaviour {
 			originalPosition[r] = tmp;
 		}
 		
-		Vector3[] correctPositions = GetPositionArray();
-		bool isSwapped = false;
-		
-		for (int t = 0; t < 15; t ++ )
-		{
-			float distance = Vector3.Distance(originalPosition[t], correctPositions[t]); 
-			
-			if(distance >= -0.1f && distance <= 0.1f)
-				isSwapped = true;
-		}
-		
-		if(isSwapped)
-		{
-			for(int k = 0; k < ShuffledTiles.Length; k ++ ){
+		// Every draw is handed to the tiles, also one that moves every tile.
+		for(int k = 0; k < ShuffledTiles.Length; k ++ ){
 
-				ShuffledTiles[k].GetComponent<SpringPosition>().target = originalPosition[k];
-				ShuffledTiles[k].GetComponent<SpringPosition>().enabled = true;
-			}
-			isSwapped = false;
+			ShuffledTiles[k].GetComponent<SpringPosition>().target = originalPosition[k];
+			ShuffledTiles[k].GetComponent<SpringPosition>().enabled = true;
 		}
 		
 		// Shuffling restarts the clock at 00:00 and leaves it stopped.

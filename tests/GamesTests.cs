@@ -117,7 +117,7 @@ public class GamesTests
 	[Fact]
 	public void Job4_FifteenPuzzle()
 	{
-		Open("Puzzle", 1);
+		Open("Puzzle"); // seed 0: the first Shuffle draws a new place for every tile
 		host.Run("wait 1");
 		Texture2D original = (Texture2D)Get<UITexture>(Q + "OriginalImage").mainTexture;
 		for (int i = 0; i < 15; i++)
@@ -148,7 +148,7 @@ public class GamesTests
 		host.Run("wait 1");
 		Assert.Equal(new[] { "0", "00:00" }, new[] { Text(Q + "MovesLabel"), Text(Q + "TimeLabel") });
 		Assert.Null(Go(Q + "FinalMessage"));
-		Assert.Contains(Enumerable.Range(0, 15), i => Vector3.Distance(Cell(i), Pos(P + i)) > 1);
+		Assert.All(Enumerable.Range(0, 15), i => Assert.True(Vector3.Distance(Cell(i), Pos(P + i)) > 1));
 		host.Run("mouseup " + Q + "Merge");
 		host.Run("mouseup " + Q + "Original");
 		host.Run("mouseup " + Q + "Numbers");
@@ -180,6 +180,19 @@ public class GamesTests
 		Assert.NotNull(Go("Menu/Oggetti"));
 		Assert.Null(Go("Header"));
 		Assert.Null(Go("GameAssociazioneOggetti"));
+
+		foreach (string game in new[] { "GameAssociazioneTessere", "GameQuindici" })
+		{
+			host.Run("call Quindici GameRoot EndGame @" + game); // hidden, then StartGame shows it again
+			Assert.Null(Go(game));
+			host.Run("call Quindici GameRoot StartGame " + (game == "GameQuindici" ? 2 : 1) + " @Menu");
+			Assert.Null(Go("Menu"));
+			Assert.NotNull(Go("Header/Title"));
+			Assert.NotNull(Go(game));
+			host.Run("call Quindici GameRoot EndGame @" + game);
+			Assert.NotNull(Go("Menu/Oggetti"));
+			Assert.Null(Go(game));
+		}
 	}
 
 	// Rules

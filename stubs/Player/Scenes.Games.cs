@@ -3,12 +3,14 @@ using UnityEngine;
 
 static partial class Scenes
 {
-	// GameRoot finds "Header" and "GameAssociazioneOggetti" by name when it is enabled, so they come first.
+	// GameRoot finds "Header" and its three games by name when it is enabled, so they come first.
 	static void Games()
 	{
 		Obj("Camera", null, "MainCamera").AddComponent<Camera>();
 		Obj("Title", Obj("Header"), "TitleNavBar").AddComponent<UILabel>().text = "Giochi";
 		Obj("GameAssociazioneOggetti");
+		Obj("GameAssociazioneTessere");
+		Obj("GameQuindici");
 		GameObject menu = Obj("Menu"), container = Obj("ContainerGames", null, "ContainerGames");
 		container.SetActive(false);
 		GameObject caller = Obj("Quindici", null, "GameCaller");
