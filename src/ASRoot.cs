@@ -241,12 +241,12 @@ public class ASRoot: MonoBehaviour
         this.randomizedPiecesStart = this.startObjectList.ToArray();
         this.randomizedPiecesTarget = this.endObjectList.ToArray();
 
-        for (int i = 0; i < this.randomizedPiecesTarget.Length; i++)
+        for (int i = 0; i < Math.Min(this.randomizedPiecesStart.Length, this.randomizedPiecesTarget.Length); i++)
         {
             ASObjectStart temp = this.randomizedPiecesStart[i];
             ASObjectEnd tempTarget = this.randomizedPiecesTarget[i];
 
-            int randomIndex = UnityEngine.Random.Range(i, this.randomizedPiecesTarget.Length);
+            int randomIndex = UnityEngine.Random.Range(i, Math.Min(this.randomizedPiecesStart.Length, this.randomizedPiecesTarget.Length));
             int randomIndexTarget = randomIndex;
 
             this.randomizedPiecesStart[i] = this.randomizedPiecesStart[randomIndex];
@@ -378,7 +378,7 @@ public class ASRoot: MonoBehaviour
             }
         }
 
-        if (element.Attribute("type").Value.Equals("association"))
+        if (element != null && element.Attribute("type").Value.Equals("association"))
         {
 
             XElement objectBG = element.Element("background");
@@ -393,7 +393,7 @@ public class ASRoot: MonoBehaviour
             }
 
             //Controllo se esiste il colore
-            if (objectBG.Element("color") != null)
+            if (objectBG != null && objectBG.Element("color") != null)
             {
                 this.backgroundObject.ColorR = objectBG.Element("color").Attribute("r").Value;
                 this.backgroundObject.ColorG = objectBG.Element("color").Attribute("g").Value;
@@ -401,7 +401,7 @@ public class ASRoot: MonoBehaviour
             }
 
             //Controllo se esiste l'immagine
-            if (objectBG.Element("image") != null)
+            if (objectBG != null && objectBG.Element("image") != null)
             {
                 this.backgroundObject.Image = objectBG.Element("image").Attribute("name").Value;
             }

@@ -109,13 +109,13 @@ public class CardGameScript : MonoBehaviour {
 		if (backgroundObject.Image != null) {
 			gameBackground = (Texture2D)Resources.Load ("Games/Textures/Associazioni/" + backgroundObject.Image) as Texture2D;
 			gameBackgroundObject.GetComponent<UITexture>().mainTexture = gameBackground;
-			gameBackgroundObject.GetComponent<UITexture>().SetDimensions((int)backgroundObject.Height, (int)backgroundObject.Width);
+			gameBackgroundObject.GetComponent<UITexture>().SetDimensions((int)backgroundObject.Width, (int)backgroundObject.Height);
 		} 
 
 		if (backgroundObject.ColorR != null && backgroundObject.ColorG != null && backgroundObject.ColorB != null) {
 			Debug.Log("COLORIIIII: "+backgroundObject.ColorR + backgroundObject.ColorG + backgroundObject.ColorB);
-			gameBackgroundObject.GetComponent<UITexture>().color = new Color(Convert.ToInt32(backgroundObject.ColorR),Convert.ToInt32(backgroundObject.ColorG),
-			                                                                  Convert.ToInt32(backgroundObject.ColorB));
+			gameBackgroundObject.GetComponent<UITexture>().color = new Color(Convert.ToInt32(backgroundObject.ColorR) / 255f,Convert.ToInt32(backgroundObject.ColorG) / 255f,
+			                                                                  Convert.ToInt32(backgroundObject.ColorB) / 255f);
 		} 
 
 		float xPos = 190f;
@@ -171,8 +171,9 @@ public class CardGameScript : MonoBehaviour {
 				xmlGame = r;
 			}
 		}
-		if (xmlGame.Attribute ("type").Value.Equals ("association")) {
+		if (xmlGame != null && xmlGame.Attribute ("type").Value.Equals ("association")) {
 			XElement element = xmlGame.Element("background");
+			if (element != null) {
 				backgroundObject.Height = (float)element.Attribute ("h");
 				backgroundObject.Width = (float)element.Attribute ("w");
 				if (element.Element ("color") != null) {
@@ -183,6 +184,7 @@ public class CardGameScript : MonoBehaviour {
 				if (element.Element ("image") != null) {
 					backgroundObject.Image = element.Element ("image").Attribute ("name").Value;
 				}
+			}
 		
             XElement victoryElement = xmlGame.Element("victory");
             if (xmlGame.Element("victory") != null)

@@ -11,7 +11,7 @@ public class CardScript : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other)
 	{
-		if(other.gameObject.name.Contains(gameObject.name))
+		if(other.gameObject.name.Equals(gameObject.name))
 		{
 			Destroy(other.gameObject);
             root.GetComponent<CardGameScript>().VerifyVictory(int.Parse(gameObject.name));

@@ -246,7 +246,7 @@ public class PuzzleRootScript2D : MonoBehaviour {
 		int oz = texture.width;
 		
 		// Integer division happens before the conversion, so a 403-pixel side gives 100-pixel
-		// blocks.
+		// blocks and its last three pixels are left out.
 		float blockHeight = ox / rows;
 		float blockLength = oz / clmns;
 		
@@ -261,7 +261,7 @@ public class PuzzleRootScript2D : MonoBehaviour {
 			
 			float z = 0;
 			
-			while (z < oz) {
+			while (z + blockLength <= oz) {
 				
 				if(count < 15){
 					
@@ -339,13 +339,22 @@ public class PuzzleRootScript2D : MonoBehaviour {
 			originalPosition[k]  = ShuffledTiles[k].transform.localPosition;
 		
 		// Fisher-Yates: each step swaps with a random index from t up to the end, since the int
-		// Range excludes its maximum.
+		// Range excludes its maximum. The slot stays, so an odd number of swaps would leave the
+		// puzzle unsolvable: one more swap makes it even.
+		bool odd = false;
 		for (int t = 0; t < originalPosition.Length; t ++ )
 		{
 			Vector3 tmp = originalPosition[t];
 			int r = UnityEngine.Random.Range(t, originalPosition.Length);
 			originalPosition[t] = originalPosition[r];
 			originalPosition[r] = tmp;
+			odd ^= r != t;
+		}
+		if (odd)
+		{
+			Vector3 tmp = originalPosition[0];
+			originalPosition[0] = originalPosition[1];
+			originalPosition[1] = tmp;
 		}
 		
 		// Every draw is handed to the tiles, also one that moves every tile.

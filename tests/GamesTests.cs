@@ -112,6 +112,13 @@ public class GamesTests
 			Assert.Null(Go(T + "Drag/" + i));
 		}
 		Assert.Equal("Vittoria!", Text(T + "Victory/Message"));
+
+		host.Run("call Quindici GameCaller DisableGame"); // a background of 400 x 300 with a colour of 0-255 components
+		Go("Quindici").SendMessage("ActiveGame", new SendMessageTransferObject(1, "Anfore"));
+		UITexture bg = Get<UITexture>(T + "TargetTexture");
+		Assert.Equal("Scavo", bg.mainTexture.name);
+		Assert.Equal(new[] { 400, 300 }, new[] { bg.width, bg.height });
+		Assert.Equal(new Color(1, 0.8f, 0.4f), bg.color);
 	}
 
 	[Fact]
@@ -120,6 +127,7 @@ public class GamesTests
 		Open("Puzzle"); // seed 0: the first Shuffle draws a new place for every tile
 		host.Run("wait 1");
 		Texture2D original = (Texture2D)Get<UITexture>(Q + "OriginalImage").mainTexture;
+		Assert.Equal(66, original.width); // not a multiple of four: the last two columns are left out
 		for (int i = 0; i < 15; i++)
 		{
 			Assert.Equal((i + 1).ToString(), Text(P + i + "/Number"));
@@ -149,6 +157,10 @@ public class GamesTests
 		Assert.Equal(new[] { "0", "00:00" }, new[] { Text(Q + "MovesLabel"), Text(Q + "TimeLabel") });
 		Assert.Null(Go(Q + "FinalMessage"));
 		Assert.All(Enumerable.Range(0, 15), i => Assert.True(Vector3.Distance(Cell(i), Pos(P + i)) > 1));
+		for (int k = 0; k < 2; k++) { host.Run("mouseup " + Q + "Shuffle"); host.Run("wait 1"); } // seed 0: the third draw is odd
+		// with the slot in place, only an even permutation of the tiles can be slid back
+		int[] cell = Enumerable.Range(0, 15).Select(i => Enumerable.Range(0, 15).First(c => Vector3.Distance(Cell(c), Pos(P + i)) < 1)).ToArray();
+		Assert.Equal(0, Enumerable.Range(0, 15).Sum(i => Enumerable.Range(i + 1, 14 - i).Count(j => cell[i] > cell[j])) % 2);
 		host.Run("mouseup " + Q + "Merge");
 		host.Run("mouseup " + Q + "Original");
 		host.Run("mouseup " + Q + "Numbers");
@@ -232,6 +244,13 @@ public class GamesTests
 		Assert.Equal(Color.white, bg.color);
 		Near(new Vector3(0, -120, 0), Pos(T + "Victory"));
 		Assert.Equal(new[] { 200, 60 }, new[] { Get<UISprite>(T + "Victory").width, Get<UISprite>(T + "Victory").height });
+
+		foreach (int game in new[] { 0, 1 }) // no background element
+		{
+			host.Run("call Quindici GameCaller DisableGame");
+			Go("Quindici").SendMessage("ActiveGame", new SendMessageTransferObject(game, "Frammenti"));
+			Assert.Equal(1, Go((game == 0 ? O : T) + "Drag").transform.childCount);
+		}
 	}
 
 	[Fact]
