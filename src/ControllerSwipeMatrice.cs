@@ -325,15 +325,15 @@ public class ControllerSwipeMatrice : MonoBehaviour {
      */ 
     private void previousHorizontal()
     {
-        //update scrollbar
-        if (scrollBar != null)
-            scrollBar.value = scrollBar.value - (1 / (float)(scrollBar.numberOfSteps));
-
         if (scrollHorizontal.getIndex() <= 0)
         {
             segnalatoreSX.Play(true);
             return;
         }
+
+        //update scrollbar
+        if (scrollBar != null)
+            scrollBar.value = scrollBar.value - (1 / (float)(scrollBar.numberOfSteps - 1));
 
         //fermo audio
         CMediaCard cMediaCard = scrollHorizontal.getCardActive().GetComponent<CMediaCard>();

@@ -9,6 +9,7 @@ public class CreditsButton : MonoBehaviour {
 		if(nav == null)
 		{
 			Debug.LogError("Componente Navigationview non trovata");
+			return;
 		}
 		nav.GetComponent<NavigationView>().disableCreditsButton();
 		nav.GetComponent<NavigationView>().toogleActiveButtons(true);

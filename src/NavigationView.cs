@@ -518,10 +518,10 @@ public class NavigationView : MonoBehaviour
                 }
                 else
                 {
-                    // With createPrefab, a copy is added under parent, but the stack stores obj,
-                    // not the copy.
+                    // With createPrefab, a copy is added under parent, and the stack stores the copy.
                     GameObject tmp = NGUITools.AddChild(parent, obj);
                     tmp.SetActive(true);
+                    obj = tmp;
                    
                 }
             }

@@ -215,9 +215,8 @@ public class Overlay : MonoBehaviour
 
     private float getHeight()
     {
-        // This cancels to NGUITools.screenSize.y rounded up. Unlike getWidth, it is not scaled to
-        // UIRoot units.
-        float height_ratio = NGUITools.screenSize.y / Screen.height;
+        // Converts screen pixels to UIRoot units, as getWidth does: this gives activeHeight.
+        float height_ratio = (float)root.activeHeight / Screen.height;
         return Mathf.Ceil(Screen.height * height_ratio);
     }
 }

@@ -194,8 +194,9 @@ public class PageScrollView : MonoBehaviour
             if(!ratio)
                grid.cellHeight = (int)panel.height;//se non mantengo proporzioni resize altezza
 
-            // The base for later moves is taken again before the cells shift.
-            startingScrollPosition = grid.transform.localPosition;
+            // The base for later moves is taken again before the cells shift, while on the first page.
+            if (currentScrolledElements == 0)
+                startingScrollPosition = grid.transform.localPosition;
             grid.Reposition();//setta la posizione
 
             widthTmp = panel.width;//setta larghezza
@@ -491,7 +492,7 @@ public class PageScrollView : MonoBehaviour
                 }
                 else if (call == null)
                 {
-                    controllerSwipe.IsPlaying = true;
+                    if (controllerSwipe) controllerSwipe.IsPlaying = true;
                     MoveBy(target, callback_nextFinish, duration_app);
                 }
                 else
@@ -538,11 +539,11 @@ public class PageScrollView : MonoBehaviour
                     bool containerControlled = cFrameContainer.PlayReverse();
                     if (containerControlled)
                     {
-                        controllerSwipe.IsPlaying = true;
+                        if (controllerSwipe) controllerSwipe.IsPlaying = true;
                         return currentScrolledElements;
                     } //niente problemasse non rispettano
                 }
-                controllerSwipe.IsPlaying = true;
+                if (controllerSwipe) controllerSwipe.IsPlaying = true;
             }
            
             checkAnimation = true;
@@ -588,8 +589,8 @@ public class PageScrollView : MonoBehaviour
                 else
                 {
                     // The vertical target comes from the destination index. Index 1 with
-                    // cellHeight 300 gives 300 * factor_movement.
-                    scroll = (grid.cellHeight * currentScrolledElements) * factor_movement;
+                    // cellHeight 300 gives 300 * factor_app.
+                    scroll = (grid.cellHeight * currentScrolledElements) * factor_app;
                     target = new Vector3(0, -scroll, 0);
                 }
 
@@ -604,7 +605,7 @@ public class PageScrollView : MonoBehaviour
                 }
                 else if (call == null)
                 {
-                    controllerSwipe.IsPlaying = true;
+                    if (controllerSwipe) controllerSwipe.IsPlaying = true;
                     MoveBy(target, callback_prevFinish, duration_app);
                 }
                 else
@@ -651,7 +652,11 @@ public class PageScrollView : MonoBehaviour
     void callback_prevPage()
     {//spegnimento oggetto delle card non necessarie in tab
         // Runs after PreviousPage has already lowered the index, so index + 1 is the card just
-        // left.
+        // left. It also releases the input lock that the main level takes before the move.
+        if (controllerSwipe)
+        {
+            controllerSwipe.IsPlaying = false;
+        }
         GameObject o = transform.GetChild(currentScrolledElements + 1).gameObject;
         o.SetActive(false);
     }

@@ -90,7 +90,7 @@ public class UILabelCustom : UILabel
             // Keys are used as regex patterns as written. The lookbehind skips a term directly
             // after "[url=" or directly after a "]" that follows some "[url=". The lookbehind
             // holds group 1, so the term is group 2.
-            string patternKey = "(?<!\\[url=(.|\\n|\\r)*\\]|\\[url=)(" + w.key + ")";
+            string patternKey = "(?<!\\[url=(.|\\n|\\r)*\\]|\\[url=)(" + w.key + ")\\b";
 
             // Example: "necropoli" becomes
             // [u][e51111][url=necropoli:\nCimitero.]necropoli[/url][-][/u]. $2 keeps the casing as
@@ -104,7 +104,7 @@ public class UILabelCustom : UILabel
             // is the main word's.
             foreach (string s in w.synonyms)
             {
-                patternKey = "(?<!\\[url=(.|\\n|\\r)*\\]|\\[url=)(" + s + ")";
+                patternKey = "(?<!\\[url=(.|\\n|\\r)*\\]|\\[url=)(" + s + ")\\b";
                 text = Regex.Replace(text, patternKey, replace, RegexOptions.IgnoreCase);
             }
         }

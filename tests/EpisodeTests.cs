@@ -110,6 +110,20 @@ public class EpisodeTests
 	}
 
 	[Fact]
+	public void MainLevelWithCullingTakesFlicksAgainAfterAStepBack()
+	{
+		Open();
+		foreach (string level in new[] { "01", "02" }) Obj("Story/Pages/" + level).GetComponent<PageScrollView>().occlusionCulling = true;
+		Flick(-300, 0);
+		Flick(-300, 0);
+		Assert.Equal("Il muro", Title);
+		Flick(300, 0);
+		Assert.Equal("I primi strati", Title);
+		Flick(300, 0);
+		Assert.Equal("Il campo di scavo", Title);
+	}
+
+	[Fact]
 	public void IconPointBuildsItsViewOncePushesItAndTurnsRed()
 	{
 		Open();
@@ -196,6 +210,14 @@ public class EpisodeTests
 		host.Run("wait 1.6");
 		for (int i = 0; i < 4; i++) { page.PreviousPage(); host.Run("wait 1.6"); }
 		Assert.Equal(0, page.currentScrolledElements); // 0 at least
+
+		page.NextPage();
+		host.Run("wait 1.6");
+		panel.GetComponent<UIPanel>().size = new Vector2(1000, 720); // narrower while on index 1, at -640
+		host.Run("wait 0.1");
+		page.NextPage();
+		host.Run("wait 1.6");
+		Assert.Equal(-2640, Px(grid)); // two cells of 1000 on
 	}
 
 	[Theory]

@@ -52,6 +52,20 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void PageButtonsMoveThePreviewThatHasNoSwipeController()
+	{
+		host.Run("click UI Root/Coverflow/Views/01");
+		host.Run("wait 0.5");
+		host.Run("call UI Root/preview1/Pages PageScrollView NextPage2");
+		host.Run("wait 2");
+		Assert.Equal(-1280, Obj("preview1/Pages").transform.localPosition.x);
+		host.Run("set UI Root/preview1/Pages PageScrollView level_principal true");
+		host.Run("call UI Root/preview1/Pages PageScrollView PreviousPage2");
+		host.Run("wait 2");
+		Assert.Equal(0, Obj("preview1/Pages").transform.localPosition.x);
+	}
+
+	[Fact]
 	public void CoverPushesPreviewCreditsStoryAndPopGoesBack()
 	{
 		host.Run("click UI Root/Coverflow/Views/01");

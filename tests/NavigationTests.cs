@@ -60,6 +60,12 @@ public class NavigationTests
 		Assert.False(Obj("preview1").activeSelf);
 		Assert.False(Nav.backButton.activeSelf);
 		Assert.Equal("LABORATORI DIDATTICI", Nav.title.text);
+
+		Run("wait 0.3");
+		Nav.Push(Obj("Extra"), false, true, Obj("preview1")); // a copy goes on the stack
+		GameObject copy = Obj("preview1/Extra(Clone)");
+		Run("wait 0.3", "call " + NV + " NavigationView Pop");
+		Assert.False(copy.activeSelf);
 	}
 
 	[Fact]
@@ -184,6 +190,13 @@ public class NavigationTests
 		Assert.False(o.Active);
 		Run("call " + NV + " NavigationView showOverlay false", "wait 2.1");
 		Assert.Equal(closed, o.transform.localPosition.y);
+	}
+
+	[Fact]
+	public void OverlayWaitsJustAboveTheScreenInUIRootUnits()
+	{
+		new Host(width: 1920, height: 1080).Load("0"); // 720 UI units high, as at 1280 x 720
+		Assert.Equal(360 + Nav.overlay.GetComponent<UITexture>().height / 2, Nav.overlay.transform.localPosition.y);
 	}
 
 	[Fact]
