@@ -19,10 +19,13 @@ public class PlayVideoDesktop : MonoBehaviour
     UISprite iconPlay;
     string filePathVideo;
     string nameVideo;
+    bool loading;
 
     // Use this for initialization
     void OnEnable()
     {
+        // A deactivation stops a running load, so a later click may load again.
+        loading = false;
         // iconPlay is set only in Start, so the first enable skips Reset.
         if (iconPlay)
         {
@@ -63,6 +66,7 @@ public class PlayVideoDesktop : MonoBehaviour
     /// </summary>
     IEnumerator init()
     {
+        loading = true;
 
 		filePathVideo = "file://"+ Path.Combine(Application.streamingAssetsPath, nameVideo + ".ogv");
         Debug.Log(filePathVideo);
@@ -112,9 +116,13 @@ public class PlayVideoDesktop : MonoBehaviour
     {
         
 
-		// The first click loads and plays. Later clicks toggle playback.
+		// The first click loads and plays, and clicks while it loads are ignored. Later clicks
+		// toggle playback.
 		if(movie == null)
-			StartCoroutine(init());
+		{
+			if(!loading)
+				StartCoroutine(init());
+		}
         else
             playDesktop();
         
