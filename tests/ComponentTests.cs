@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Components a scene designer places (issue 10), built in the Error scene with the player's commands.
+// Components a scene designer places, built in the Error scene with the player's commands.
 [Collection("Engine")]
 public class ComponentTests
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// The episode story (issue 6): ep1 opened from the menu by a flick on its preview, driven with the player's commands.
+// The episode story: ep1 opened from the menu by a flick on its preview, driven with the player's commands.
 [Collection("Engine")]
 public class EpisodeTests
 {

@@ -1,4 +1,4 @@
-// Issue 9: the games menu and its three games, driven through the player as a person would.
+// The games menu and its three games, driven through the player as a person would.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -30,7 +30,7 @@ public class GamesTests
 	static Vector3 Cell(int i) { return new Vector3(-100 + i % 4 * 100, 100 - i / 4 * 100, 0); }
 
 	[Fact]
-	public void Job1_ButtonsOpenGamesAndDisableGameRestoresTheMenu()
+	public void ButtonsOpenGamesAndDisableGameRestoresTheMenu()
 	{
 		Open("Oggetti");
 		GameObject game = Go(O.TrimEnd('/'));
@@ -50,7 +50,7 @@ public class GamesTests
 	}
 
 	[Fact]
-	public void Job2_ObjectAssociation()
+	public void ObjectAssociation()
 	{
 		Open("Oggetti");
 		var ends = new Dictionary<string, float[]> { // image position x y, box w h, box centre x y, image w h
@@ -96,7 +96,7 @@ public class GamesTests
 	}
 
 	[Fact]
-	public void Job3_TileAssociation()
+	public void TileAssociation()
 	{
 		Open("Tessere");
 		string[] drag = Sprites(T + "Drag"), hold = Sprites(T + "Hold");
@@ -122,7 +122,7 @@ public class GamesTests
 	}
 
 	[Fact]
-	public void Job4_FifteenPuzzle()
+	public void FifteenPuzzle()
 	{
 		Open("Puzzle"); // seed 0: the first Shuffle draws a new place for every tile
 		host.Run("wait 1");
@@ -179,7 +179,7 @@ public class GamesTests
 	}
 
 	[Fact]
-	public void Job5_GameRootHidesAndRestoresCallerAndHeader()
+	public void GameRootHidesAndRestoresCallerAndHeader()
 	{
 		Open(null);
 		host.Run("call Quindici GameRoot EndGame @GameAssociazioneOggetti"); // no caller yet: nothing happens

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The card matrix (issue 7): ep1's point "Pianta" (rows of 3, 4 and 1 cards), opened from the story's icon point.
+// The card matrix: ep1's point "Pianta" (rows of 3, 4 and 1 cards), opened from the story's icon point.
 [Collection("Engine")]
 public class MatrixTests
 {

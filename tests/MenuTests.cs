@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The menu (issue 5): scene 0 from the player, driven with the player's commands.
+// The menu: scene 0 from the player, driven with the player's commands.
 [Collection("Engine")]
 public class MenuTests
 {

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The navigation bar and narration (issue 8): the menu, Credits and the first episode from the player, driven with its commands.
+// The navigation bar and narration: the menu, Credits and the first episode from the player, driven with its commands.
 [Collection("Engine")]
 public class NavigationTests
 {
@@ -40,10 +40,8 @@ public class NavigationTests
 		if (clip != null) Obj(name).GetComponent<ChangeTitleNavBar>().audio = Clip(clip);
 	}
 
-	// --- the jobs of the issue ---
-
 	[Fact]
-	public void Job1_PushDisablesOrKeepsViewsBelowPopRestoresAndRootResets()
+	public void PushDisablesOrKeepsViewsBelowPopRestoresAndRootResets()
 	{
 		Menu();
 		Run("click UI Root/Coverflow/Views/01");
@@ -69,7 +67,7 @@ public class NavigationTests
 	}
 
 	[Fact]
-	public void Job2_ChangeTitleNavBarSetsTitleDescriptionAndClip()
+	public void ChangeTitleNavBarSetsTitleDescriptionAndClip()
 	{
 		Episode();
 		Run("wait 2");
@@ -97,7 +95,7 @@ public class NavigationTests
 	}
 
 	[Fact]
-	public void Job3_TextAndSoundButtonsDriveNavMachineAndSwipesSilence()
+	public void TextAndSoundButtonsDriveNavMachineAndSwipesSilence()
 	{
 		Episode();
 		Assert.Equal("AudioOnTextOffState", State);
@@ -125,7 +123,7 @@ public class NavigationTests
 	}
 
 	[Fact]
-	public void Job4_UpwardFlickOnDescriptionSlidesItAwayAndPressesText()
+	public void UpwardFlickOnDescriptionSlidesItAwayAndPressesText()
 	{
 		Episode();
 		Run("click " + NV + "/Text", "wait 1.1", "flick " + NV + "/Description 0 -50", "wait 1.1");
@@ -139,7 +137,7 @@ public class NavigationTests
 	}
 
 	[Fact]
-	public void Job5_StateAndShwitchDescriptionReachAudioTextBehaviour()
+	public void StateAndShwitchDescriptionReachAudioTextBehaviour()
 	{
 		Episode();
 		Run("click " + NV + "/Text"); // narration stopped
@@ -156,7 +154,7 @@ public class NavigationTests
 	}
 
 	[Fact]
-	public void Job6_OverlayOpensClosesFasterWaitsForImageAndSwipesHideIt()
+	public void OverlayOpensClosesFasterWaitsForImageAndSwipesHideIt()
 	{
 		Episode();
 		Run("flick UI Root/Story/Pages -100 0");
@@ -200,7 +198,7 @@ public class NavigationTests
 	}
 
 	[Fact]
-	public void Job7_CreditsGuideBackLoadScenaBackgroundAndAutoplay()
+	public void CreditsGuideBackLoadScenaBackgroundAndAutoplay()
 	{
 		Menu();
 		Run("click " + NV + "/Credits");
