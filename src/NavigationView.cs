@@ -601,7 +601,7 @@ public class NavigationView : MonoBehaviour
     }
 
     /// <summary>
-    /// Metodo che rende rossa l'icona del suo se lo status√© true altrimenti la rende nera
+    /// Metodo che rende rossa l'icona del suo se lo status è true altrimenti la rende nera
     /// </summary>
     /// <param name="status">se true rossa se false nera</param>
     public void changeStatusColorSoundButton(bool status)
@@ -621,7 +621,7 @@ public class NavigationView : MonoBehaviour
     /// <summary>
     /// Metodo che agisce sulla variabile controllo del suono in Navigation View
     /// </summary>
-    /// <returns>se true il bottone del suono non √® premuto</returns>
+    /// <returns>se true il bottone del suono non è premuto</returns>
     public bool IsSoundButtonPressed()
     {
         return this.soundButtonPressed;
@@ -630,7 +630,7 @@ public class NavigationView : MonoBehaviour
     /// <summary>
     /// Metodo che gestisce il colore del suono se rosso o nero
     /// </summary>
-    /// <param name="status">se √® true il colore √® rosso se no √® bianco</param>
+    /// <param name="status">se è true il colore è rosso se no è bianco</param>
     public void changeStatusColorTextButton(bool status)
     {
         if (status == true)
@@ -657,7 +657,7 @@ public class NavigationView : MonoBehaviour
     /// Metodo che viene utilizzato dal Box Descrizione che agisce sulla variabile di controllo
     /// IsActiveTextButton
     /// </summary>
-    /// <returns>se true il bottone del descrittore non √® premuto</returns>
+    /// <returns>se true il bottone del descrittore non è premuto</returns>
     public bool IsActiveTextButton()
     {
 
@@ -677,7 +677,7 @@ public class NavigationView : MonoBehaviour
     /// <summary>
     /// Metodo che configura l'attivazione del tasto credits story
     /// </summary>
-    /// <param name="value">se √® true lo attiva se √® false		</param>
+    /// <param name="value">se è true lo attiva se è false		</param>
     public void activeButtonCreditsStory(bool value)
     {
         this.creditsStoryButton.gameObject.SetActive(value);

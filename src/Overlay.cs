@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// Componente che gestisce l'overlay dell'immagine a tutto schermo.
-/// Pu√≤ svolgere animazione in avanti e indietro
+/// Può svolgere animazione in avanti e indietro
 /// </summary>
 public class Overlay : MonoBehaviour
 {

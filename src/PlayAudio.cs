@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Componente che viene collegata al bottone di UI Sound 
-/// Si occupa di gestire l'audio dando la possibilit√É  di metterlo in pausa
+/// Si occupa di gestire l'audio dando la possibilità di metterlo in pausa
 /// </summary>
 public class PlayAudio : MonoBehaviour
 {
