@@ -142,11 +142,11 @@ public class GameCaller : MonoBehaviour {
 		// These cases must stay in step with the constants above and with the prefab names loaded
 		// in ActiveGame.
 		switch(_indexGame){
-		case 0: Destroy(GameObject.Find("GameAssociazioneOggetti(Clone)"));
+		case ASSOCIAZIONE_OGGETTI: Destroy(GameObject.Find("GameAssociazioneOggetti(Clone)"));
 				break;
-		case 1: Destroy(GameObject.Find("GameAssociazioneTessere(Clone)"));
+		case ASSOCIAZIONE_TESSERE: Destroy(GameObject.Find("GameAssociazioneTessere(Clone)"));
 			break;
-		case 2: Destroy(GameObject.Find("GameQuindici(Clone)"));
+		case QUINDICI: Destroy(GameObject.Find("GameQuindici(Clone)"));
 			break;
 		
 		}

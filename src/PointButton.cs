@@ -43,7 +43,7 @@ public class PointButton : MonoBehaviour {
 				GameObject g;
 				g = t.gameObject;
 				nav.PushDisableView (g);
-				gameObject.transform.GetChild(0).GetComponent<UISprite>().color = clickedColor;;
+				gameObject.transform.GetChild(0).GetComponent<UISprite>().color = clickedColor;
 			}
 		}
 	}

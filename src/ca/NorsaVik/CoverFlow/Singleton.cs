@@ -16,13 +16,13 @@ namespace ca.NorsaVik.CoverFlow
 		{
 			get
 			{
-				if (Singleton<T>.instance == null)
+				if (instance == null)
 				{
 					// The lookup runs only while no instance is cached. If none is found, it logs
 					// an error, returns null and searches again next time.
-					Singleton<T>.instance = (T)FindObjectOfType(typeof(T));
+					instance = (T)FindObjectOfType(typeof(T));
 
-					if (Singleton<T>.instance == null)
+					if (instance == null)
 					{
 						Debug.LogError("An instance of " + typeof(T) +
                           " is needed in the scene, but there is none.");
@@ -30,7 +30,7 @@ namespace ca.NorsaVik.CoverFlow
 					}
 				}
 
-				return Singleton<T>.instance;
+				return instance;
 			}
 		}
 	}
