@@ -56,7 +56,7 @@ public abstract class AnchorType : IAnchorType {
 	public virtual void UpdateAnchor(GameObject parent, UIWidget widget) {
 	}
 
-	public virtual void UpdateAnchor(GameObject parent, UIWidget obj1, UIWidget obj2) {
+	public virtual void UpdateAnchor(GameObject parent, UIWidget image, UIWidget label) {
 	}
 
 	public static AnchorType Factory(string media) {

@@ -42,7 +42,7 @@ public class AudioTextBehaviour : MonoBehaviour {
 	/// <summary>
 	/// Mode saved when text is switched off, restored by a left swipe; -1 means nothing saved.
 	/// </summary>
-	private int prevState2 = -1;
+	private int savedState = -1;
 
 	// Use this for initialization
 	void OnEnable () {
@@ -114,13 +114,13 @@ public class AudioTextBehaviour : MonoBehaviour {
 		// Swipes come first and clear their own flag. A right swipe silences output without
 		// changing the stored mode, so a left swipe can replay it.
 		if (isSwipedLeft) {
-						if (prevState2 != -1) {
-								SetState (prevState2);
+						if (savedState != -1) {
+								SetState (savedState);
 						}
 						nav.playAudio (previousAudioState);
 						nav.ShowHideDescription (previousTextState,null);
 						isSwipedLeft = false;
-						prevState2 = -1;
+						savedState = -1;
 
 				} else if (isSwipedRight) {
 						nav.playAudio (false);
@@ -148,7 +148,7 @@ public class AudioTextBehaviour : MonoBehaviour {
 				SetItem();
 			}
 			else if (!isTextActivated){
-				prevState2 = GetState();
+				savedState = GetState();
 				SetState(AudioDisabled);
 				SetItem();
 			}

@@ -78,7 +78,7 @@ public class CardGameScript : MonoBehaviour {
 			ASObjectStart start = randomizedPiecesStart[i];
 			ASObjectEnd end = randomizedPiecesTarget[i];
 			
-			GameObject card_prefab = (GameObject)Resources.Load ("Games/Prefab/CardPrefab") as GameObject;
+			GameObject card_prefab = (GameObject)Resources.Load ("Games/Prefab/CardPrefab");
 
             GameObject drag_card = NGUITools.AddChild(GameObject.FindGameObjectWithTag("Drag"), card_prefab);
     
@@ -107,7 +107,7 @@ public class CardGameScript : MonoBehaviour {
         } 
 
 		if (backgroundObject.Image != null) {
-			gameBackground = (Texture2D)Resources.Load ("Games/Textures/Associazioni/" + backgroundObject.Image) as Texture2D;
+			gameBackground = (Texture2D)Resources.Load ("Games/Textures/Associazioni/" + backgroundObject.Image);
 			gameBackgroundObject.GetComponent<UITexture>().mainTexture = gameBackground;
 			gameBackgroundObject.GetComponent<UITexture>().SetDimensions((int)backgroundObject.Width, (int)backgroundObject.Height);
 		} 
@@ -214,13 +214,13 @@ public class CardGameScript : MonoBehaviour {
 				string x = s.Element("position").Attribute("x").Value;
 				string y = s.Element("position").Attribute("y").Value;
 				Debug.Log("image: " + imageName + ", x: " + x + ", y: " + y);
-				ASObjectStart object1 = new ASObjectStart(imageName, float.Parse(x), float.Parse(y));
+				ASObjectStart startObject = new ASObjectStart(imageName, float.Parse(x), float.Parse(y));
                 if (s.Element("description") != null) {
                     string d = s.Element("description").Attribute("text").Value;
-                    object1.Description = d;
+                    startObject.Description = d;
                 }
-				startObjectList.Add(object1);
-				Debug.Log(object1.ToString());
+				startObjectList.Add(startObject);
+				Debug.Log(startObject.ToString());
 			} 
 
 			Debug.Log("End: ");
@@ -248,10 +248,10 @@ public class CardGameScript : MonoBehaviour {
 					
 					}
 				}
-				ASObjectEnd object1  = new ASObjectEnd(0f,0f,0f,0f);
-				object1.Image = imageName;
-				endObjectList.Add(object1);
-				Debug.Log(object1.ToString());
+				ASObjectEnd endObject  = new ASObjectEnd(0f,0f,0f,0f);
+				endObject.Image = imageName;
+				endObjectList.Add(endObject);
+				Debug.Log(endObject.ToString());
 			}
 		
 		}

@@ -241,8 +241,8 @@ public class ControllerSwipe : MonoBehaviour {
 		if (current < sleep.Length - 1) {
 			current ++;
 			// cicla tutti i trigger di una pagina
-			foreach (PageScrollView script2 in list) {
-				script2.NextPage();
+			foreach (PageScrollView page in list) {
+				page.NextPage();
 			}
 			
 			initSwipeAutomatico(true);
@@ -284,8 +284,8 @@ public class ControllerSwipe : MonoBehaviour {
 		
 		// se la frame attuale è maggiore di 0 allora si scorre alla frame precedente
 		if (current > 0) {
-			foreach (PageScrollView script2 in list) {
-				script2.PreviousPage();
+			foreach (PageScrollView page in list) {
+				page.PreviousPage();
 			}
 			current --;
 			

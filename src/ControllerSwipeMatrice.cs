@@ -116,10 +116,10 @@ public class ControllerSwipeMatrice : MonoBehaviour {
         scrollVertical = t.GetComponent<PageScrollView>();
 
         // per ogni figlio
-        foreach (Transform t1 in t)
+        foreach (Transform row in t)
         {
             //recupero componenet scroll
-            PageScrollView ps = t1.GetComponent<PageScrollView>();
+            PageScrollView ps = row.GetComponent<PageScrollView>();
             list.Add(ps); //mi aggiungo alla mia lista
         }
 
@@ -248,8 +248,8 @@ public class ControllerSwipeMatrice : MonoBehaviour {
             }
             else if (flick.x > 0 && flick.y < 0)//caso Qadrante in Basso dx
             {
-                float posX = Mathf.Abs(flick.y);
-                if (posX > flick.x)
+                float posY = Mathf.Abs(flick.y);
+                if (posY > flick.x)
                 {
                     prevVertical();
                 }else

@@ -9,8 +9,8 @@ public class FullImage : AnchorType {
 		Anchor(widget.cachedTransform.parent.gameObject, widget, 0f, 1f);
 	}
 
-	public override void UpdateAnchor(GameObject parent, UIWidget obj1, UIWidget obj2) {
-		if (obj1 != null)
-			Anchor(parent, obj1, 0f, 1f);
+	public override void UpdateAnchor(GameObject parent, UIWidget image, UIWidget label) {
+		if (image != null)
+			Anchor(parent, image, 0f, 1f);
 	}
 }

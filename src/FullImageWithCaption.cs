@@ -6,28 +6,28 @@ using UnityEngine;
 public class FullImageWithCaption : AnchorType {
 
 	/// <summary>
-	/// obj1 e' l'immagine, obj2 la didascalia: la didascalia sta in basso con la sua altezza,
+	/// label e' la didascalia: sta in basso con la sua altezza,
 	/// l'immagine occupa il resto sopra di essa.
 	/// margin segue l'ordine di Targets: x alto, y destra, z basso, w sinistra.
 	/// </summary>
-	public override void UpdateAnchor(GameObject parent, UIWidget obj1, UIWidget obj2) {
+	public override void UpdateAnchor(GameObject parent, UIWidget image, UIWidget label) {
 		if (targets == null)
 			targets = new Targets(parent, parent, parent, parent);
-		if (obj2 != null) {
-			obj2.leftAnchor.Set(targets.left.transform, 0f, margin.w);
-			obj2.rightAnchor.Set(targets.right.transform, 1f, margin.y);
-			obj2.bottomAnchor.Set(targets.bottom.transform, 0f, margin.z);
-			ResetAnchor(obj2);
+		if (label != null) {
+			label.leftAnchor.Set(targets.left.transform, 0f, margin.w);
+			label.rightAnchor.Set(targets.right.transform, 1f, margin.y);
+			label.bottomAnchor.Set(targets.bottom.transform, 0f, margin.z);
+			ResetAnchor(label);
 		}
-		if (obj1 != null) {
-			obj1.leftAnchor.Set(targets.left.transform, 0f, margin.w);
-			obj1.rightAnchor.Set(targets.right.transform, 1f, margin.y);
-			obj1.topAnchor.Set(targets.top.transform, 1f, margin.x);
-			if (obj2 != null)
-				obj1.bottomAnchor.Set(obj2.cachedTransform, 1f, 5f);
+		if (image != null) {
+			image.leftAnchor.Set(targets.left.transform, 0f, margin.w);
+			image.rightAnchor.Set(targets.right.transform, 1f, margin.y);
+			image.topAnchor.Set(targets.top.transform, 1f, margin.x);
+			if (label != null)
+				image.bottomAnchor.Set(label.cachedTransform, 1f, 5f);
 			else
-				obj1.bottomAnchor.Set(targets.bottom.transform, 0f, margin.z);
-			ResetAnchor(obj1);
+				image.bottomAnchor.Set(targets.bottom.transform, 0f, margin.z);
+			ResetAnchor(image);
 		}
 	}
 }

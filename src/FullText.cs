@@ -9,8 +9,8 @@ public class FullText : AnchorType {
 		Anchor(widget.cachedTransform.parent.gameObject, widget, 0f, 1f);
 	}
 
-	public override void UpdateAnchor(GameObject parent, UIWidget obj1, UIWidget obj2) {
-		if (obj2 != null)
-			Anchor(parent, obj2, 0f, 1f);
+	public override void UpdateAnchor(GameObject parent, UIWidget image, UIWidget label) {
+		if (label != null)
+			Anchor(parent, label, 0f, 1f);
 	}
 }

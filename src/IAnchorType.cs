@@ -5,5 +5,5 @@ public interface IAnchorType {
 	void ResetAnchor(UIRect rect);
 	void UpdateAnchor(UIWidget widget);
 	void UpdateAnchor(GameObject parent, UIWidget widget);
-	void UpdateAnchor(GameObject parent, UIWidget obj1, UIWidget obj2);
+	void UpdateAnchor(GameObject parent, UIWidget image, UIWidget label);
 }

@@ -34,11 +34,11 @@ public class NavigationDotEpisodio : MonoBehaviour {
 		// Each call appends frameNumber new dots; dots from earlier calls stay in the grid and
 		// list.
 		for (int i = 0; i < dotNumber; i++) {
-			GameObject ss = NGUITools.AddChild(sliderSegnaposto,segnaposto);
-			ss.name = i.ToString();
+			GameObject dot = NGUITools.AddChild(sliderSegnaposto,segnaposto);
+			dot.name = i.ToString();
 			// Colliders are off so the dots ignore touches.
-			ss.GetComponent<BoxCollider>().enabled = false;
-			UISprite spr = ss.GetComponent<UISprite>();
+			dot.GetComponent<BoxCollider>().enabled = false;
+			UISprite spr = dot.GetComponent<UISprite>();
 			spr.depth = 1000;
 			listSegnaposti.Add(spr);
 		}

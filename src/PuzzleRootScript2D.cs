@@ -242,26 +242,26 @@ public class PuzzleRootScript2D : MonoBehaviour {
 		int rows = 4;
 		int clmns = 4;
 		
-		int ox = texture.height;
-		int oz = texture.width;
+		int textureHeight = texture.height;
+		int textureWidth = texture.width;
 		
 		// Integer division happens before the conversion, so a 403-pixel side gives 100-pixel
 		// blocks and its last three pixels are left out.
-		float blockHeight = ox / rows;
-		float blockLength = oz / clmns;
+		float blockHeight = textureHeight / rows;
+		float blockLength = textureWidth / clmns;
 		
 		int count = 0;
 		
 		// Pixel rows count up from the bottom, so starting one block below the top makes block 0
 		// the top-left one, matching position0. With a 400x400 texture, block 0 is read at (0,
 		// 300).
-		float x = ox - blockHeight;
+		float x = textureHeight - blockHeight;
 		
 		while (x >= 0) {
 			
 			float z = 0;
 			
-			while (z + blockLength <= oz) {
+			while (z + blockLength <= textureWidth) {
 				
 				if(count < 15){
 					

@@ -6,12 +6,12 @@ using UnityEngine;
 public class RightTextLeftImage : AnchorType {
 
 	/// <summary>
-	/// obj1 e' l'immagine, obj2 il testo; ognuno puo' mancare.
+	/// Ognuno dei due puo' mancare.
 	/// </summary>
-	public override void UpdateAnchor(GameObject parent, UIWidget obj1, UIWidget obj2) {
-		if (obj1 != null)
-			Anchor(parent, obj1, 0f, 0.5f);
-		if (obj2 != null)
-			Anchor(parent, obj2, 0.5f, 1f);
+	public override void UpdateAnchor(GameObject parent, UIWidget image, UIWidget label) {
+		if (image != null)
+			Anchor(parent, image, 0f, 0.5f);
+		if (label != null)
+			Anchor(parent, label, 0.5f, 1f);
 	}
 }
